@@ -11,8 +11,7 @@ public class GlobalControls : MonoBehaviour
         if(Input.GetKey(KeyCode.Escape)){
             ResetGame();
         }
-        // GetKey toggles every held frame, so a long press can flip pause repeatedly.
-        if(Input.GetKey(KeyCode.Return)){
+        if(Input.GetKeyDown(KeyCode.Return)){
             player.GetComponent<Movement>().enabled = !player.GetComponent<Movement>().enabled;
             player.GetComponent<Rigidbody>().velocity = new Vector3(0.0f, 0.0f, 0.0f);
             ShowCanvas();
