@@ -7,9 +7,8 @@ public class DisappearTimer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Threshold scales with the current frame time, e.g. at 0.01 s per frame it hides after
-        // 100 frames.
-        if(counter > 10000 * Time.deltaTime){
+        // Hides after four seconds: the frames in them at this frame time.
+        if(counter > 4 / Time.deltaTime){
             canvas.enabled = false;
         } else {
             counter++;

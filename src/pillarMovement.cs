@@ -7,7 +7,7 @@ public class pillarMovement : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Includes this object's own Transform, so the parent moves too.
+        // Also holds this object's own Transform, at index 0; moving it would carry the children.
         children = GetComponentsInChildren<Transform>();
     }
 
@@ -15,7 +15,7 @@ public class pillarMovement : MonoBehaviour
     void Update()
     {
         
-        for(int i = 0; i < children.Length; i++){
+        for(int i = 1; i < children.Length; i++){
             // Phase depends on x, so pillars at different x rise and fall out of step.
             float y = Mathf.Sin((children[i].position.x + 6) / 6 + offset);
             // Adds to current height each frame, so height drifts with the summed sine.

@@ -46,6 +46,9 @@ public class SceneTests
         Assert.Equal(new Vector3(0, 1, 0), scene.body.position);
         Assert.Equal(new Vector3(0, 0, 0), scene.body.velocity);
         Assert.True(scene.canvas.enabled);
+        Time.deltaTime = 0.005f;
+        Run(700);
+        Assert.True(scene.canvas.enabled);
     }
 
     [Fact]
